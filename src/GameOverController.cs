@@ -1,7 +1,7 @@
 using UnityEngine;
-using DualDots.Audio;
+using Audio;
 using DualDots.PanelButton;
-using DualDots.Audio.AudioClips;
+using Audio.AudioClips;
 
 public class GameOverController : ScreenHelper
 {

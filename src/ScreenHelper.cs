@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using GarvoVan.PanelButton;
+using DualDots.PanelButton;
 
 public class ButtonClickEventArgs : EventArgs
 {

@@ -1,7 +1,6 @@
 using Assets.Scripts.Common;
 using UnityEngine;
 using System.Collections;
-using DG.Tweening;
 
 
 public class SolutionIndicator : MonoBehaviour

@@ -1,12 +1,14 @@
 using System;
 using UnityEngine;
 using Assets.Scripts.Common;
-using Assets.Scripts.StartMenu;
 
 public enum GameVersion
 {
     NonPremiumVersion = 0,
     PremiumVersion = 1,
+    iOS_Free = 2,
+    iOS_Paid = 3,
+    And_Paid = 4,
 }
 
 
