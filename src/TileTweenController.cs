@@ -38,7 +38,7 @@ public class TileTweenController : MonoBehaviour
                 TutorialPlayTileTweenList.Add(instance);
             }
         }
-        else if ((Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.BaseMode) || (Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.CountMode) || (Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.TimerMode) || (Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.AutoPlay))
+        else if ((Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.DefaultMode) || (Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.CountMode) || (Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.TimerMode) || (Singleton<LevelDataHelper>.Instance.CurrentPlayMode == GamePlayMode.AutoPlay))
         {
             foreach (TileTween t in UserPlayTileTweenList)
             {
