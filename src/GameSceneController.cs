@@ -37,6 +37,7 @@ public class GameSceneController : InventryCallBackController
         // Turned on before any panel is shown so Show/Hide calls on tween helpers in this scene
         // animate.
         TweeenHelper.IsActive = true;
+        TimerIndicator.IsTimerComplete = false;
         AddHelper.Instance.ShowBannerAdds();
         TileController.Initalise();
         // Copied once after Initalise, which has to run first so the tile layout exists; a later

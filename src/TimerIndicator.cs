@@ -12,7 +12,7 @@ public class TimerIndicator : MonoBehaviour {
 
     /// <summary>
     /// Static, so it is shared by every TimerIndicator. While it is true, Update returns early for
-    /// all of them until InitalizeTimer clears it.
+    /// all of them until InitalizeTimer or the start of a game scene clears it.
     /// </summary>
     public static bool IsTimerComplete = false;
     bool isInitalized;
