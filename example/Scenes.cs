@@ -95,7 +95,7 @@ public static class Scenes
         dev.CurrentLevelText = Label("CurrentLevelText", dev.DevToolPanel);
         dev.TargetLevelText = Label("TargetLevelText", dev.DevToolPanel);
         dev.DevToolBtn = Button("DevTool", screen.gameObject, iScreen.LevelSelection, iButton.DevTool, 0, dev.OnButtonClick);
-        foreach (int level in new[] { 1, 5, 8, 21 })
+        foreach (int level in new[] { 1, 5, 8, 21, 70 })
         {
             Button("Reset" + level, dev.DevToolPanel, iScreen.LevelSelection, iButton.Reset, level, dev.OnButtonClick);
         }

@@ -18,14 +18,19 @@ public class Board
     public readonly List<LevelCompleteScenario> Endings = new List<LevelCompleteScenario>();
     public int MovesCompleted;
 
-    public Board(string rows, TileColour target, int level = 5)
+    public Board(string rows, TileColour target) : this(level => new[] { null, null, null, null, Level(rows, target) }, 5)
+    {
+    }
+
+    /// <summary>
+    /// The board of that level among the levels made after the engine has restarted.
+    /// </summary>
+    public Board(Func<int, CandyLevelData[]> levels, int level)
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", System.IO.Path.GetTempFileName());
         Engine.Restart();
-        var levels = new CandyLevelData[level];
-        levels[level - 1] = Level(rows, target);
         GameData.Instance.CurrentLevel = level;
-        Tiles = Scenes.Board(levels);
+        Tiles = Scenes.Board(levels(level));
         Tiles.Initalise();
         Tiles.LevelComplete += (sender, args) => Endings.Add(args.Scenario);
         Tiles.TileMovementComplete += (sender, args) => MovesCompleted++;
