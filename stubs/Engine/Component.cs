@@ -25,11 +25,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
         /// <summary>
         /// Components keep their constructors protected at times, as the engine makes them itself.
         /// </summary>
@@ -153,7 +148,6 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
-        public Quaternion rotation { get; set; } = Quaternion.identity;
 
         public Vector3 lossyScale
         {

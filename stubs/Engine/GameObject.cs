@@ -14,15 +14,7 @@ namespace UnityEngine
         internal bool isPrefabAsset;
         private readonly Transform ownTransform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
-        public GameObject(string name) : this(name, true)
-        {
-        }
-
-        internal GameObject(string name, bool wake)
+        public GameObject(string name)
         {
             this.name = name;
             ownTransform = new Transform();

@@ -118,7 +118,7 @@ namespace UnityEngine
 
         private static GameObject CloneHierarchy(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
-            var clone = new GameObject(source.name, false);
+            var clone = new GameObject(source.name);
             clone.activeSelfValue = source.activeSelf;
             map[source] = clone;
             map[source.transform] = clone.transform;

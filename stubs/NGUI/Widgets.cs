@@ -86,17 +86,15 @@ public class UISlider : MonoBehaviour
 }
 
 /// <summary>
-/// Plays its frames while enabled; ResetToBeginning goes back to the first frame.
+/// Plays while enabled; ResetToBeginning stops it at its first frame.
 /// </summary>
 public class UI2DSpriteAnimation : MonoBehaviour
 {
-    public Sprite[] frames;
-    public int frameIndex;
     public bool isPlaying { get; private set; }
 
     public void ResetToBeginning()
     {
-        frameIndex = 0;
+        isPlaying = false;
     }
 
     public void Play()
