@@ -203,15 +203,10 @@ public static class Player
 
     static string Hint(TileController board, TweenPosition arrow)
     {
-        Tile from = board.TileList.FirstOrDefault(t => (t.transform.position - arrow.from).magnitude() < 0.01f);
+        Tile from = board.TileList.FirstOrDefault(t => ((Vector2)(t.transform.position - arrow.from)).magnitude < 0.01f);
         Vector3 step = arrow.to - arrow.from;
         string direction = Mathf.Abs(step.x) > Mathf.Abs(step.y) ? (step.x > 0 ? "right" : "left") : (step.y > 0 ? "up" : "down");
         return from == null ? "-" : "swipe " + from.RowIndex + " " + from.ColIndex + " " + direction;
-    }
-
-    static float magnitude(this Vector3 v)
-    {
-        return ((Vector2)v).magnitude;
     }
     #endregion
 }
