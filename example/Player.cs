@@ -14,6 +14,7 @@ public static class Player
 {
     public const float FrameTime = 1f / 30f;
     public const float RunOn = 1.25f;
+    const float MaxSwipeRunOn = 10f;
     const float SwipeLengthInUnit = 0.6f;
 
     public static void Launch()
@@ -25,8 +26,9 @@ public static class Player
     }
 
     /// <summary>
-    /// Runs one typed command, then lets the game run on for about a second (RunOn). Returns null, or why
-    /// the command could not be done.
+    /// Runs one typed command, then lets the game run on for about a second (RunOn) and on while the
+    /// board's swipe is running, for at most MaxSwipeRunOn more. Returns null, or why the command
+    /// could not be done.
     /// </summary>
     public static string Command(string line)
     {
@@ -59,6 +61,11 @@ public static class Player
                 break;
         }
         Engine.Run(RunOn, FrameTime);
+        TileController board = UnityEngine.Object.FindObjectOfType<TileController>();
+        for (float t = 0; board != null && Engine.HasCoroutine(board) && t < MaxSwipeRunOn; t += FrameTime)
+        {
+            Engine.Frame(FrameTime);
+        }
         return error;
     }
 

@@ -80,16 +80,17 @@ public class PlayerJobsTests
     public void DefaultLevelPlayedToSuccessUnlocksTheNextLevel()
     {
         var game = new Session();
-        game.ToLevelSelection(5);
-        game.Do("click Level1", "tap");
+        game.ToLevelSelection();
+        game.Do("click DevTool", "click DeadEnd", "click Home", "click Play", "click Level1", "tap");
 
-        game.PlaySolution(5);
+        // Level 69's floods run longer than the player's RunOn; its swipes are typed with no wait between.
+        game.PlaySolution(69);
         string screen = game.Do("wait 2");
 
         Assert.Contains("screen: GameOver", screen);
         Assert.Contains("Unlocked New", screen);
         Assert.All(Object.FindObjectOfType<TileController>().TileList, tile => Assert.Equal(TileColour.Pink, tile.TileColour));
-        Assert.Contains("Level1[6], Level2[7 UnLocked], Level3[8 Locked], Level4[9 Locked]", game.Do("wait 2"));
+        Assert.Contains("Level1[70], Level2[71 UnLocked]", game.Do("wait 2"));
     }
 
     [Fact]

@@ -227,6 +227,14 @@ namespace UnityEngine
             c.isDestroyed = true;
         }
 
+        /// <summary>
+        /// Whether a coroutine the behaviour started is still running.
+        /// </summary>
+        public static bool HasCoroutine(Behaviour owner)
+        {
+            return coroutines.Any(c => c.owner == (object)owner);
+        }
+
         internal static void StopCoroutines(Behaviour b)
         {
             coroutines.RemoveAll(c => c.owner == (object)b);
