@@ -50,7 +50,7 @@ public class GameOverController : ScreenHelper
                 }
                 break;
 
-            // Auto-play success leaves NextButton in whatever state it had from the previous show.
+            // Auto-play success sets NextButton as a plain success does, disabled only on level 72.
             case LevelCompleteScenario.LevelSucessWithAutoPlay:
                 if (isFirstTime)
                 {
@@ -63,6 +63,7 @@ public class GameOverController : ScreenHelper
 
                 SuccessGroup.SetActive(true);
                 Singleton<AudioPlayerController>.Instance.PlayClip(AudioClipRef.LevelSuccess);
+                NextButton.isEnabled = Singleton<GameData>.Instance.CurrentLevel != 72;
 
 				break;
             

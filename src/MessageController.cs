@@ -259,6 +259,8 @@ public class MessageController : MonoBehaviour
     {
         // Cleared before hiding so no click is accepted while the panel animates away.
         this.isActive = false;
+        // A SelfActivate still waiting would otherwise enable clicks on the hidden panel.
+        StopAllCoroutines();
         this.CurrentTweener.Hide();
     }
 
@@ -267,8 +269,6 @@ public class MessageController : MonoBehaviour
         // Waits for the tween's delay plus duration plus a 0.1 s margin; for example 0.2 + 0.5 +
         // 0.1 means clicks count after 0.8 s.
         yield return new WaitForSeconds(this.CurrentTweener.ForwardDelay + this.CurrentTweener.ForwardDuration + 0.1f);
-        // If Hide is called before this wait ends, the coroutine still sets the flag to true
-        // afterwards.
         this.isActive = true;
     }
 }

@@ -44,8 +44,18 @@ public class ObjectAlignment : MonoBehaviour
         }
 
 
-        var offsetInPixel = Camera.main.ScreenToWorldPoint(new Vector3(XOffsetValue, YOffsetValue, 0));
+        var offsetInPixel = Camera.main.ScreenToWorldPoint(new Vector3(XOffsetValue, YOffsetValue, 0)) - Camera.main.ScreenToWorldPoint(Vector3.zero);
         var offsetInUnit = new Vector3(XOffsetValue, YOffsetValue, 0);
+
+        // The switch below follows YOffset, so the x it adds is first set to XOffset's mode.
+        if (XOffset == Offset.InPixel)
+        {
+            offsetInUnit.x = offsetInPixel.x;
+        }
+        else
+        {
+            offsetInPixel.x = offsetInUnit.x;
+        }
 
         switch (YOffset)
         {

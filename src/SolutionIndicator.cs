@@ -75,8 +75,11 @@ public class SolutionIndicator : MonoBehaviour
 
     public void RefreshSolutionIndicator()
     {
-		Effect.transform.position = transform.position;
-        Effect.gameObject.SetActive(true);
+        if (Effect != null)
+        {
+            Effect.transform.position = transform.position;
+            Effect.gameObject.SetActive(true);
+        }
         StartCoroutine(ShowIndicator(2f));
     }
 }

@@ -125,7 +125,7 @@ public class Tile : MonoBehaviour {
 				
 				indicatorPositionX=indicatorPositionX - TileSprite.IndicatorDeltaX; // next link postion on the left
 				// based on the break indicate count to determine whether and where  go for next line	
-				if(i != 0 && i%(TileSprite.IndicatorBreak-1) == 0 )
+				if((i+1)%TileSprite.IndicatorBreak == 0 )
 				{
 					indicatorPositionX=startx;
 					indicatorPositionY=indicatorPositionY - TileSprite.IndicatorDeltaY; // next line

@@ -89,6 +89,11 @@ namespace UnityEngine
             }
             return coroutine;
         }
+
+        public void StopAllCoroutines()
+        {
+            Engine.StopCoroutines(this);
+        }
     }
 
     public sealed class Coroutine
