@@ -26,13 +26,13 @@ public class CounterIndicator: MonoBehaviour
 			float x = posX + ((i-1) * width);
 			Vector3 localPos = new Vector3(x, 0, 0);
 			
-			UI2DSprite temp = Instantiate(Counter, transform.position, Quaternion.identity) as UI2DSprite;
+			UI2DSprite counter = Instantiate(Counter, transform.position, Quaternion.identity);
 			// The extra 10 units make neighbouring counters overlap slightly.
-			temp.width = width + 10;
-			temp.transform.parent = transform;
-			temp.transform.localScale = Vector3.one;
-			temp.transform.localPosition = localPos;
-			CounterList.Add(temp);				
+			counter.width = width + 10;
+			counter.transform.parent = transform;
+			counter.transform.localScale = Vector3.one;
+			counter.transform.localPosition = localPos;
+			CounterList.Add(counter);				
 		}
 	}
 	

@@ -119,7 +119,7 @@ public class Tile : MonoBehaviour {
 			for(int i=startLinkCount;i<endLinkCount;i++)
 			{	
 				// instantiate one link indicator prefab on the postion we have set
-				var link=Instantiate(TileSprite.LinkIndicator,new Vector3(indicatorPositionX,indicatorPositionY,0),Quaternion.identity) as GameObject;
+				var link=Instantiate(TileSprite.LinkIndicator,new Vector3(indicatorPositionX,indicatorPositionY,0),Quaternion.identity);
 				link.transform.parent=this.transform;
 				LinkIndicatorList.Add(link);
 				

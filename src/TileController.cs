@@ -73,17 +73,17 @@ public class TileController : MonoBehaviour
     /// </summary>
     public Tile GetTargetTile(int rowIndex, int colIndex)
     {
-        Tile temp = null;
+        Tile targetTile = null;
 
         foreach (Tile item in TileList)
         {
             if ((item.RowIndex == rowIndex)&&(item.ColIndex == colIndex))
             {
-                temp = item;
+                targetTile = item;
                 break;
             }
         }
-        return temp;
+        return targetTile;
     }
     /// <summary>
     /// Rebuilds all four neighbour links for every tile. It must run after TileList is filled,
@@ -628,8 +628,7 @@ public class TileController : MonoBehaviour
         if (targetTileList.Count != 0)
         {
             // Uses one link for a colour spread and never lets the count go below zero.
-            var temp1 = (selectedTile.LinkCount == 0) ? 0 : selectedTile.LinkCount - 1;
-            selectedTile.RefreshTile(selectedTile.TileColour,temp1);
+            selectedTile.RefreshTile(selectedTile.TileColour,(selectedTile.LinkCount == 0) ? 0 : selectedTile.LinkCount - 1);
 
         }
 

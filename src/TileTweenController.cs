@@ -32,7 +32,7 @@ public class TileTweenController : MonoBehaviour
             }
             if (!check)
             {
-                TileTween instance = Instantiate(TutorialPlayTileTween, selectedTile.transform.position, Quaternion.identity) as TileTween;
+                TileTween instance = Instantiate(TutorialPlayTileTween, selectedTile.transform.position, Quaternion.identity);
                 instance.transform.parent = this.transform;
                 instance.MoveTile(selectedTile, targetTile, toBlankTile, delay, timeDuration);
                 TutorialPlayTileTweenList.Add(instance);
@@ -51,7 +51,7 @@ public class TileTweenController : MonoBehaviour
             }
             if (!check)
             {
-                TileTween instance = Instantiate(UserPlayTileTween, selectedTile.transform.position, Quaternion.identity) as TileTween;
+                TileTween instance = Instantiate(UserPlayTileTween, selectedTile.transform.position, Quaternion.identity);
                 instance.transform.parent = this.transform;
                 instance.MoveTile(selectedTile, targetTile, toBlankTile, delay, timeDuration);
                 UserPlayTileTweenList.Add(instance);
