@@ -15,7 +15,7 @@ public class DevToolController : MonoBehaviour
     private int
         TargetLevel;
     private int
-        MaxLevel = 72;
+        MaxLevel = GameData.MaximumLevel;
 
     public void Show()
     {

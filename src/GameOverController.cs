@@ -38,9 +38,9 @@ public class GameOverController : ScreenHelper
                 }
                 SuccessGroup.SetActive(true);
                 Singleton<AudioPlayerController>.Instance.PlayClip(AudioClipRef.LevelSuccess);
-                // Level 72 is the last level, so Next is disabled there; every other success
+                // The last level has no next, so Next is disabled there; every other success
                 // re-enables it because the button may be reused.
-                if (Singleton<GameData>.Instance.CurrentLevel == 72)
+                if (Singleton<GameData>.Instance.CurrentLevel == GameData.MaximumLevel)
                 {
                     NextButton.isEnabled = false;
                 }
@@ -50,7 +50,7 @@ public class GameOverController : ScreenHelper
                 }
                 break;
 
-            // Auto-play success sets NextButton as a plain success does, disabled only on level 72.
+            // Auto-play success sets NextButton as a plain success does, disabled only on the last level.
             case LevelCompleteScenario.LevelSucessWithAutoPlay:
                 if (isFirstTime)
                 {
@@ -63,7 +63,7 @@ public class GameOverController : ScreenHelper
 
                 SuccessGroup.SetActive(true);
                 Singleton<AudioPlayerController>.Instance.PlayClip(AudioClipRef.LevelSuccess);
-                NextButton.isEnabled = Singleton<GameData>.Instance.CurrentLevel != 72;
+                NextButton.isEnabled = Singleton<GameData>.Instance.CurrentLevel != GameData.MaximumLevel;
 
 				break;
             

@@ -152,8 +152,7 @@ public class GameSceneController : InventryCallBackController
     }
     public override void UnLockAllLevels()
     {
-        // 4 is the same index that SkipToNextLevel treats as the last slot in a group.
-        GameData.Instance.SetIndexForOpenedLevel(4);
+        GameData.Instance.SetIndexForOpenedLevel(GameData.TotalUnLockLevelIndicator);
         if (ScreenHelper.CurrentScreenHelper.CurrentScreen == PanelButton.iScreen.Pause)
         {
             PauseController.UnLockAllLevelIndex();
@@ -340,8 +339,8 @@ public class GameSceneController : InventryCallBackController
         int lastLevelIndex = GameData.Instance.GetIndexForLastOpenedLevel();
         int lastOpenedLevelIndex = GameData.Instance.GetLevelAtIndex(lastLevelIndex);
 
-        // Index 4 within a group is its last slot; skipping from it is refused.
-        if (clickedLevelIndexInGame == 4)
+        // Skipping from a group's last slot is refused.
+        if (clickedLevelIndexInGame == GameData.TotalUnLockLevelIndicator)
         {
             Debug.Log("Need to complete any of the levels");
             return;
@@ -354,7 +353,7 @@ public class GameSceneController : InventryCallBackController
             SceneManager.LoadScene(GameSceneIndex);
             return;
         }
-        if (clickedLevelIndexInGame < 4)
+        if (clickedLevelIndexInGame < GameData.TotalUnLockLevelIndicator)
         {
             ClickedAtLevel(clickedLevelIndex + 1);
             Debug.Log("Opening Next Level....");

@@ -167,8 +167,8 @@ public class InventryCallBackController : MonoBehaviour
 		int  lastlastOpendLevelIndex = Singleton<GameData>.Instance.GetIndexForLastOpenedLevel ();
 		Debug.Log ("selectedLevel  :  " + selectedLevel + "  IndexForSelectedLevel    " + selectedIndex);
 
-		// Level numbers above 72 exceed the final level and lead to the dead-end message.
-		if (selectedLevel > 72) {
+		// Level numbers above the maximum exceed the final level and lead to the dead-end message.
+		if (selectedLevel > GameData.MaximumLevel) {
 			ScreenHelper.CurrentScreenHelper.Hide();
 			MessageController.Show(InGameMessage.DeadEnd,InGameMessageButton.Ok);
         } else if (selectedIndex > lastlastOpendLevelIndex + 1) {

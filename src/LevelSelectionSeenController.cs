@@ -59,7 +59,7 @@ public class LevelSelectionSeenController : InventryCallBackController
     }
     public override void UnLockAllLevels()
     {
-        Singleton<GameData>.Instance.SetIndexForOpenedLevel(4);
+        Singleton<GameData>.Instance.SetIndexForOpenedLevel(GameData.TotalUnLockLevelIndicator);
         LevelSelectionScreenController.UnLockAllLevelIndex();
     }
 

@@ -14,15 +14,15 @@ public class PauseController : ScreenHelper
         int currentLevel = Singleton<GameData>.Instance.CurrentLevel;
         int currentLevelIndex = Singleton<GameData>.Instance.GetIndexForLevel(currentLevel);
 
-        // Level 72 disables Next whatever its index, so it acts as the last level overall.
-        if (Singleton<GameData>.Instance.CurrentLevel == 72)
+        // The last level disables Next whatever its index.
+        if (Singleton<GameData>.Instance.CurrentLevel == GameData.MaximumLevel)
         {
             NextButton.isEnabled = false;
         }
         else
         {
-            // Index 4 is treated as the last slot of a group, so Next is disabled there as well.
-            if (currentLevelIndex == 4)
+            // A group's last slot disables Next as well.
+            if (currentLevelIndex == GameData.TotalUnLockLevelIndicator)
             {
                 NextButton.isEnabled = false;
             }
